@@ -1,0 +1,32 @@
+using System.Collections.Generic;
+using IS.GTNExpert.Core.Data;
+using IS.GTNExpert.DAL.Registration;
+using IS.GTNExpert.Platform.BLL;
+using IS.GTNExpert.Platform.Core.Data;
+using IS.GTNExpert.Platform.Core.Data.Infrastructure.ParamQuery;
+using IS.GTNExpert.Platform.DAL.Common;
+
+namespace IS.GTNExpert.BLL.Registration
+{
+    public class LeasingBLL : BaseBLL<Leasing>
+    {
+        #region Constructors
+
+        public LeasingBLL(List<UserRights> userRights, UnitOfWorkBase uow)
+            : base(userRights, uow)
+        {
+
+        }
+
+        #endregion
+
+        #region Overrides of BaseBLL<Leasing,BaseQueryParam>
+
+        protected override IAbstractGetAllDAO GetAllDAO()
+        {
+            return GetDAOFactory().GetDAO<LeasingDAO, IAbstractGetAllDAO>();
+        }
+
+        #endregion
+    }
+}

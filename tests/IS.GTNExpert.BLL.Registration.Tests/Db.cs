@@ -69,10 +69,10 @@ namespace IS.GTNExpert.BLL.Registration.Tests
         /// <summary>
         /// Создание, список, изменение и удаление через бизнес-логику
         /// </summary>
-        internal static void Crud<T>(AbstractCRUDBLL<T> bll, Action<T> fill, Action<T> change, Func<T, bool> isChanged)
+        internal static void Crud<T>(AbstractCRUDBLL<T> bll, Action<T> fill, Action<T> change, Func<T, bool> isChanged, ICreateParam createParam = null)
             where T : DomainObject, new()
         {
-            T item = bll.GetItemForCreate(new CreateParam());
+            T item = bll.GetItemForCreate(createParam ?? new CreateParam());
             fill(item);
             Saved(bll.Save(item, ExecuteType.Create, null, null));
             Assert.Single(Order(bll.GetAll(new BaseQueryParam()), item.Id));

@@ -39,20 +39,16 @@ namespace IS.GTNExpert.Platform.BLL.CreateItemStrategy
 
         protected ICreateParam param;
 
-        protected Inspector inspector;
-
-        protected Inspectorate inspectorate;
-
         #endregion
 
         #region Constructors
 
+        /// <param name="inspector">Пользователь</param>
+        /// <param name="inspectorate">Подразделение пользователя</param>
         public GetItemForCreateStrategyFactory(UnitOfWorkBase uow, ICreateParam param, Inspector inspector, Inspectorate inspectorate)
         {
             this.uow = uow;
             this.param = param;
-            this.inspector = inspector;
-            this.inspectorate = inspectorate;
         }
 
         #endregion

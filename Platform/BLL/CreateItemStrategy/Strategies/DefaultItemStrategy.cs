@@ -10,13 +10,10 @@ namespace IS.GTNExpert.Platform.BLL.CreateItemStrategy.Strategies
     public class DefaultItemStrategy<T> : IGetItemForCreateStrategy<T>
         where T : DomainObject, new()
     {
-        protected UnitOfWorkBase uow;
-
         protected ICreateParam createParam;
 
         public DefaultItemStrategy(UnitOfWorkBase uow, ICreateParam createParam)
         {
-            this.uow = uow;
             this.createParam = createParam;
         }
 

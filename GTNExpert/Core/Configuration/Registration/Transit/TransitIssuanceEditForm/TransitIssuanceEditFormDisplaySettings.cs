@@ -8,7 +8,7 @@ namespace IS.GTNExpert.Core.Configuration.Registration.Transit.TransitIssuanceEd
         /// <summary>
         /// Пункт следования
         /// </summary>
-        public DisplaySetting Destination { get; set; } = new DisplaySetting { IsUsed = true, IsRequired = true };
+        public DisplaySetting Destination { get; set; } = new DisplaySetting { IsRequired = true };
     }
 
     /// <summary>

@@ -15,14 +15,13 @@ namespace IS.GTNExpert.BLL.Common.PrintHelper
         #region Состояние печати
 
         /// <summary>
-        /// Состояние одной печати: шаблон, значения полей, отмеченные клетки
+        /// Состояние одной печати: шаблон и значения полей
         /// </summary>
         private sealed class PrintState
         {
             public string Name;
             public string Template;
             public readonly Dictionary<string, string> Values = new Dictionary<string, string>(StringComparer.Ordinal);
-            public readonly HashSet<int> Crosses = new HashSet<int>();
         }
 
         private static readonly Regex FieldRegex = new Regex(@"\{([A-Za-z0-9_]+)\}", RegexOptions.Compiled);
@@ -65,11 +64,11 @@ namespace IS.GTNExpert.BLL.Common.PrintHelper
         }
 
         /// <summary>
-        /// Отмечает клетку n (поле {Cross n} печатается как "X")
+        /// Отмечает клетку n: поле {Cross n} печатается как "X"
         /// </summary>
         public static void SetCellCross(object app, object doc, int n)
         {
-            ((PrintState)app).Crosses.Add(n);
+            ((PrintState)app).Values["Cross" + n] = "X";
         }
 
         /// <summary>
@@ -81,17 +80,8 @@ namespace IS.GTNExpert.BLL.Common.PrintHelper
 
             var page = FieldRegex.Replace(state.Template, m =>
             {
-                var name = m.Groups[1].Value;
                 string value;
-                if (state.Values.TryGetValue(name, out value))
-                {
-                    return value;
-                }
-                int n;
-                return name.StartsWith("Cross", StringComparison.Ordinal)
-                       && int.TryParse(name.Substring(5), out n) && state.Crosses.Contains(n)
-                    ? "X"
-                    : string.Empty;
+                return state.Values.TryGetValue(m.Groups[1].Value, out value) ? value : string.Empty;
             });
 
             var folder = Environment.GetEnvironmentVariable("GTN_PRINT_FOLDER");

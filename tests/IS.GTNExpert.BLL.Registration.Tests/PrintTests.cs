@@ -74,6 +74,12 @@ namespace IS.GTNExpert.BLL.Registration.Tests
             {
                 Assert.Contains(text, page);
             }
+
+            item.Mass = null;
+            item.EnginePowerKWRounded = 55;
+            item.Length = 4000;
+            page = Print(() => SvrPrintManagerBLL.PrintSvrElectronic(item, parent, aggregates, new[] { false, true, true }, settings, psmSvr, false));
+            Assert.Contains("МОЩНОСТЬ, КВТ 55;<br/>ДЛИНА, ММ 4000;", page);
         }
     }
 }

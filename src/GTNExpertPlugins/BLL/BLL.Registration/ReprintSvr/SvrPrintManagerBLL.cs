@@ -135,7 +135,7 @@ namespace IS.GTNExpert.BLL.Registration.Print.SvrPrint
                     }
                     if (masParametrs[1])
                     {
-                        note += item.EnginePowerKWRounded != null ? "МОЩНОСТЬ, КВТ " + item.EnginePowerKWRounded.ToString() : string.Empty;
+                        note += item.EnginePowerKWRounded != null ? "МОЩНОСТЬ, КВТ " + item.EnginePowerKWRounded.ToString() + ";" + Environment.NewLine : string.Empty;
                     }
                     if (masParametrs[2])
                     {

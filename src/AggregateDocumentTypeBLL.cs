@@ -31,7 +31,7 @@ namespace IS.GTNExpert.BLL.Registration
 
 		protected override SortingValue DefaultSortGetAll()
 		{
-			return new SortingValue("Name", OrderType.Ask);
+			return new SortingValue("Name", OrderType.ASC);
 		}
 	}
 }

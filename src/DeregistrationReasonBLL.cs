@@ -19,7 +19,7 @@ namespace IS.GTNExpert.BLL.Registration
 
 		protected override SortingValue DefaultSortGetAll()
 		{
-			return new SortingValue("Name", OrderType.Ask);
+			return new SortingValue("Name", OrderType.ASC);
 		}
 	}
 }

@@ -47,7 +47,7 @@ namespace IS.GTNExpert.BLL.Registration.CarArrivalDeparture
         /// <returns>Сортировка</returns>
         protected override SortingValue DefaultSortGetAll()
         {
-            return new SortingValue("DepartureCreateDate", OrderType.Descending);
+            return new SortingValue("DepartureCreateDate", OrderType.DESC);
         }
 
         /// <summary>

@@ -6,9 +6,7 @@ namespace IS.GTNExpert.Platform.BLL.Infrastructure.Enum
     public enum OrderType
     {
         ASC = 0,
-        Ask = 0,
-        DESC = 1,
-        Descending = 1
+        DESC = 1
     }
 
     /// <summary>

@@ -137,9 +137,9 @@ namespace IS.GTNExpert.BLL.Registration
 
                 if (operationFromGetActualGrz != null)
                 {
-                    carOperation.GrzSerie = operationFromGetActualGrz?.GrzSerie ?? operationFromGetActualGrz?.ReissueGRZSerie;
-                    carOperation.GrzNumber = operationFromGetActualGrz?.GrzNumber ?? operationFromGetActualGrz?.ReissueGRZNumber;
-                    carOperation.GrzCode = operationFromGetActualGrz?.GrzCode ?? operationFromGetActualGrz?.ReissueGRZCode;
+                    carOperation.GrzSerie = operationFromGetActualGrz.GrzSerie ?? operationFromGetActualGrz.ReissueGRZSerie;
+                    carOperation.GrzNumber = operationFromGetActualGrz.GrzNumber ?? operationFromGetActualGrz.ReissueGRZNumber;
+                    carOperation.GrzCode = operationFromGetActualGrz.GrzCode ?? operationFromGetActualGrz.ReissueGRZCode;
                     carOperation.GrzIssue = this.inspectorDAO.GetInspectorateByInspectorId(operationFromGetActualGrz.Inspector_Id.Value).LongPrintName;
                     carOperation.GrzIssueDate = operationFromGetActualGrz.OperationDate;
                 }
@@ -162,8 +162,8 @@ namespace IS.GTNExpert.BLL.Registration
 
                 if (coPsmIssue != null)
                 {
-                    carOperation.PsmSerie = coPsmIssue?.PsmSerie;
-                    carOperation.PsmNumber = coPsmIssue?.PsmNumber;
+                    carOperation.PsmSerie = coPsmIssue.PsmSerie;
+                    carOperation.PsmNumber = coPsmIssue.PsmNumber;
                     carOperation.PsmIssue = this.inspectorDAO.GetInspectorateByInspectorId(coPsmIssue.Inspector_Id.Value).LongPrintName;
                     carOperation.PsmIssueDate = coPsmIssue.OperationDate;
                 }
@@ -185,8 +185,8 @@ namespace IS.GTNExpert.BLL.Registration
 
                 if (coSvrIssue != null)
                 {
-                    carOperation.SvrSerie = coSvrIssue?.SvrSerie;
-                    carOperation.SvrNumber = coSvrIssue?.SvrNumber;
+                    carOperation.SvrSerie = coSvrIssue.SvrSerie;
+                    carOperation.SvrNumber = coSvrIssue.SvrNumber;
                     carOperation.SvrIssue = this.inspectorDAO.GetInspectorateByInspectorId(coSvrIssue.Inspector_Id.Value).LongPrintName;
                     
                     carOperation.SvrIssueDate = coSvrIssue.OperationDate;
@@ -224,7 +224,7 @@ namespace IS.GTNExpert.BLL.Registration
 
                     // Если это операция отказа или регистрации, выдаем специализированное сообщение
                     if (parent.OperationType_Id == 8
-                        || parent.OperationType_Id == (long)PlatformOperationTypeConsts.TempRegistrationOperation)
+                        || parent.OperationType_Id == PlatformOperationTypeConsts.TempRegistrationOperation)
                     {
                         strMessage = string.Format("Дата внесения изменений должна быть больше даты регистрации!\nДата Регистрации:{0: dd.MM.yyyy HH:mm}", parent.OperationDate);
                     }
@@ -274,7 +274,7 @@ namespace IS.GTNExpert.BLL.Registration
                 var strError = new StringBuilder();
 
                 string minValueFromOption = this.regionOptionDAO.Get(377).ValueData;
-                decimal minVal; minVal = 0;
+                decimal minVal = 0;
 
                 if (!decimal.TryParse(minValueFromOption, out minVal))
                 {
@@ -310,14 +310,14 @@ namespace IS.GTNExpert.BLL.Registration
         #endregion
         /// <summary>Метод определяет последнюю операцию по ТС с наибольшей датой выдачи ПСМ. </summary>
         /// <example>операция по регистрации с указанием даты выдачи ПСМ, операция по внесению изменений с указанием ПСМ(бывает и такое) </example>
-        public Platform.Core.Data.Operation GetLastCarOperationWithPsmIssue(long carId)
+        public Operation GetLastCarOperationWithPsmIssue(long carId)
         {
 
             // Все операции по заданному ТС
-            List<Platform.Core.Data.Operation> co = carOperationDAO.GetCarOperations(carId);
+            List<Operation> co = carOperationDAO.GetCarOperations(carId);
 
             // Все ПСМ данного ТС
-            List<Core.Data.PsmSvr> psmSvr = carOperationDAO.GetCarPsmSvr(carId);
+            List<PsmSvr> psmSvr = carOperationDAO.GetCarPsmSvr(carId);
 
             //Дата последней операции для данного ТС 
             DateTime? lastDateCarOperationWithPSMIssue =
@@ -330,14 +330,14 @@ namespace IS.GTNExpert.BLL.Registration
         }
         /// <summary>Метод определяет последнюю операцию по ТС с наибольшей датой выдачи СВР. </summary>
         /// <example>операция по регистрации с указанием даты выдачи СВРи, операция по внесению изменений с указанием СВР(бывает и такое) </example>
-        public Platform.Core.Data.Operation GetLastCarOperationWithSvrIssue(long carId)
+        public Operation GetLastCarOperationWithSvrIssue(long carId)
         {
 
             // Все операции по заданному ТС
-            List<Platform.Core.Data.Operation> co = carOperationDAO.GetCarOperations(carId);
+            List<Operation> co = carOperationDAO.GetCarOperations(carId);
 
             // Все ПСМ и СВР данного ТС
-            List<Core.Data.PsmSvr> psmSvr = carOperationDAO.GetCarPsmSvr(carId);
+            List<PsmSvr> psmSvr = carOperationDAO.GetCarPsmSvr(carId);
 
             //Дата последней операции для данного ТС 
             DateTime? lastDateCarOperationWithSVRIssue =

@@ -26,7 +26,7 @@ namespace IS.GTNExpert.BLL.Registration
 
 		protected override SortingValue DefaultSortGetAll()
 		{
-			return new SortingValue("Name", IS.GTNExpert.Platform.BLL.Infrastructure.Enum.OrderType.ASC);
+			return new SortingValue("Name", OrderType.ASC);
 		}
 	}
 }

@@ -28,9 +28,9 @@ namespace IS.GTNExpert.BLL.Registration
         /// Метод возвращает DAO для получения всех записей
         /// </summary>
         /// <returns></returns>
-        protected override Platform.DAL.Common.IAbstractGetAllDAO GetAllDAO()
+        protected override IAbstractGetAllDAO GetAllDAO()
         {
-            return base.GetDAO<CarViewDAO, Platform.DAL.Common.IAbstractGetAllDAO>();
+            return base.GetDAO<CarViewDAO, IAbstractGetAllDAO>();
         }
 
         #endregion

@@ -35,8 +35,7 @@ namespace IS.GTNExpert.BLL.Registration
                 return null;
             }
 
-            TempRegistrationOperation tempRegistrationOperation = tempRegistrationOperationDAO.GetById((long)id);
-            return tempRegistrationOperation;
+            return tempRegistrationOperationDAO.GetById((long)id);
         }
         #endregion
     }

@@ -33,9 +33,9 @@ namespace IS.GTNExpert.BLL.Registration.CreateStrategy
             : base(uow, createParam)
         { }
 
-        public override Core.Data.InsuranceCompany Get()
+        public override InsuranceCompany Get()
         {
-            Core.Data.InsuranceCompany res = base.Get();
+            InsuranceCompany res = base.Get();
             res.IsActive = true;
 
             return res;

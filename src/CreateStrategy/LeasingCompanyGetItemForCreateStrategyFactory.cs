@@ -33,9 +33,9 @@ namespace IS.GTNExpert.BLL.Registration.CreateStrategy
             : base(uow, createParam)
         { }
 
-        public override Core.Data.LeasingCompany Get()
+        public override LeasingCompany Get()
         {
-            Core.Data.LeasingCompany res = base.Get();
+            LeasingCompany res = base.Get();
             res.IsActive = true;
 
             return res;

@@ -26,9 +26,9 @@ namespace IS.GTNExpert.BLL.Registration.Register
             return GetDAOFactory().GetDAO<PsmRegisterViewNewDAO, IAbstractGetAllDAO>();
         }
        
-        protected override Platform.BLL.Infrastructure.Enum.SortingValue DefaultSortGetAll()
+        protected override SortingValue DefaultSortGetAll()
         {
-            return new Platform.BLL.Infrastructure.Enum.SortingValue(PropertyName<PsmRegisterView>.Get(p => p.OperationDate), Platform.BLL.Infrastructure.Enum.OrderType.DESC);
+            return new SortingValue(PropertyName<PsmRegisterView>.Get(p => p.OperationDate), OrderType.DESC);
         }
     }
 }

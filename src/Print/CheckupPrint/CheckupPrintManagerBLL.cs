@@ -44,7 +44,7 @@ namespace IS.GTNExpert.BLL.Registration.Print.CheckupPrint
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "InspectorateName", inspectorate.Name);
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "DayTO", DateTime.Today.Day.ToString());
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "MonthTO",
-                    string.Format("{0:MMMM}", DateTime.Today).ToString());
+                    string.Format("{0:MMMM}", DateTime.Today));
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "YearTO", DateTime.Today.Year.ToString());
 
                 //транспорт

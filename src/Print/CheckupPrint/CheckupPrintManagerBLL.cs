@@ -8,6 +8,7 @@ using IS.GTNExpert.BLL.Common.PrintHelper;
 using IS.GTNExpert.DAL.Common;
 using IS.GTNExpert.Core.Data.Consts;
 using IS.GTNExpert.BLL.Common.Parsers;
+using IS.GTNExpert.Platform.Core.Data.Domain.Registration;
 
 namespace IS.GTNExpert.BLL.Registration.Print.CheckupPrint
 {
@@ -58,11 +59,10 @@ namespace IS.GTNExpert.BLL.Registration.Print.CheckupPrint
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "IssueYear", string.Format("{0}", carView.IssueYear));
 
                 var workNumberVIN = string.Empty;
-                if (Platform.Core.Data.Domain.Registration.CarValidate.CheckAggregateNumber(carView.WorkNumber) !=
-                    "Номер отсутствует")
+                if (CarValidate.CheckAggregateNumber(carView.WorkNumber) != CarValidate.EmptyNumber)
                 {
                     workNumberVIN +=
-                        Platform.Core.Data.Domain.Registration.CarValidate.CheckAggregateNumber(carView.WorkNumber);
+                        CarValidate.CheckAggregateNumber(carView.WorkNumber);
                 }
 
                 workNumberVIN += !string.IsNullOrEmpty(workNumberVIN) && !string.IsNullOrEmpty(carView.VIN)
@@ -70,12 +70,11 @@ namespace IS.GTNExpert.BLL.Registration.Print.CheckupPrint
                     : carView.VIN;
 
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "WorkNumberVIN", workNumberVIN);
-                if (Platform.Core.Data.Domain.Registration.CarValidate.CheckAggregateNumber(carView.EngineNumber) !=
-                    "Номер отсутствует")
+                if (CarValidate.CheckAggregateNumber(carView.EngineNumber) != CarValidate.EmptyNumber)
                 {
                    
                         PrintHtmlHelper.SetTemplate(oDoc, oApp, "EngineNumber",
-                         Platform.Core.Data.Domain.Registration.CarValidate.CheckAggregateNumber(carView.EngineNumber));
+                         CarValidate.CheckAggregateNumber(carView.EngineNumber));
                    
                 }
                 else

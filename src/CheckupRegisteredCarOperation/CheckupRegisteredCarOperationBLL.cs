@@ -20,7 +20,7 @@ namespace IS.GTNExpert.BLL.Registration.CheckupRegisteredCarOperation
     public class CheckupRegisteredCarOperationBLL : BaseBLL<Core.Data.CheckupRegisteredCarOperation>, ICheckupRegisteredCarOperationBLL
     {
         private IAbstractDAO<Core.Data.CheckupRegisteredCarOperation> clientDAO;
-        protected ICheckupRegisteredCarOperationDAO ICheckupRegisteredCarOperationDAO;
+        protected ICheckupRegisteredCarOperationDAO checkupRegisteredCarOperationDAO;
 
         #region ctp
         public CheckupRegisteredCarOperationBLL(List<UserRights> userRights, UnitOfWorkBase uow)
@@ -30,7 +30,7 @@ namespace IS.GTNExpert.BLL.Registration.CheckupRegisteredCarOperation
 
             if (this.clientDAO is ICheckupRegisteredCarOperationDAO)
             {
-                this.ICheckupRegisteredCarOperationDAO = this.clientDAO as ICheckupRegisteredCarOperationDAO;
+                this.checkupRegisteredCarOperationDAO = this.clientDAO as ICheckupRegisteredCarOperationDAO;
             }
             else throw new Exception("Класс бизнес-логики не соответствует типу ICheckupRegisteredCarOperationDAO");
         }
@@ -38,7 +38,7 @@ namespace IS.GTNExpert.BLL.Registration.CheckupRegisteredCarOperation
 
         public Core.Data.CheckupRegisteredCarOperation GetById(long id)
         {
-            return ICheckupRegisteredCarOperationDAO.GetById(id);
+            return checkupRegisteredCarOperationDAO.GetById(id);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace IS.GTNExpert.BLL.Registration.CheckupRegisteredCarOperation
             try
             {
                 if (!car_id.HasValue) throw new Exception("Не выбрано транспортное средство!");
-                var checkups = ICheckupRegisteredCarOperationDAO.Get(car_id.Value).Where(y => y.OperationType_Id == PlatformOperationTypeConsts.CheckupOperation && y.OperationDate.HasValue && y.OperationDate.Value.Year == DateTime.Now.Year);
+                var checkups = checkupRegisteredCarOperationDAO.Get(car_id.Value).Where(y => y.OperationType_Id == PlatformOperationTypeConsts.CheckupOperation && y.OperationDate.HasValue && y.OperationDate.Value.Year == DateTime.Now.Year);
                 if (checkups != null && checkups.Count() > 0) return new ValidateResult { IsValidate = true, IsFound = true };
                 return new ValidateResult { IsValidate = true, IsFound = false };
             }

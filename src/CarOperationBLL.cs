@@ -90,7 +90,7 @@ namespace IS.GTNExpert.BLL.Registration
             DateTime? dateCurrentOperation;
 
             //Все операции по данному ТС за исключением снятия
-            var carOperationsWithouDeregistration = this.carOperationDAO.GetCarOperationsWhithoutDeregistration(carId.Value);
+            var carOperationsWithoutDeregistration = this.carOperationDAO.GetCarOperationsWhithoutDeregistration(carId.Value);
 
             //Идентификатор последней операции по данному ТС
             long idLastCarOperation = 0;
@@ -98,7 +98,7 @@ namespace IS.GTNExpert.BLL.Registration
             //Если не было передано никакой операции, определяем последнюю самую последнюю по датам
             if (carOperation == null || carOperation.Id == 0)
             {
-                idLastCarOperation = (from co in carOperationsWithouDeregistration orderby co.OperationDate descending select co.Id).FirstOrDefault();
+                idLastCarOperation = (from co in carOperationsWithoutDeregistration orderby co.OperationDate descending select co.Id).FirstOrDefault();
             }
             else
             {
@@ -108,7 +108,7 @@ namespace IS.GTNExpert.BLL.Registration
 
                 //определяем операцию предшествующую текущей,
                 //сначала определяем дату, затем по ней определяем идентификатор
-                idLastCarOperation = (from co in carOperationsWithouDeregistration where co.Id != carOperation.Id && co.OperationDate <= dateCurrentOperation orderby co.OperationDate descending select co.Id).FirstOrDefault();
+                idLastCarOperation = (from co in carOperationsWithoutDeregistration where co.Id != carOperation.Id && co.OperationDate <= dateCurrentOperation orderby co.OperationDate descending select co.Id).FirstOrDefault();
             }
 
             return idLastCarOperation <= 0 ? null : this.carOperationDAO.GetById(idLastCarOperation);

@@ -35,13 +35,13 @@ namespace IS.GTNExpert.BLL.Registration.CreateStrategy.CarArrivalDeparture
         /// <returns>Объект создания</returns>
         public override CarDeparture Get()
         {
-            if (!(createParam is CarDepartureCreateParam) || (((CarDepartureCreateParam)createParam).Car_Id == null) || (((CarDepartureCreateParam)createParam).Car_Id <= 0))
+            if (!(createParam is CarDepartureCreateParam carDepartureCreateParam) || (carDepartureCreateParam.Car_Id == null) || (carDepartureCreateParam.Car_Id <= 0))
             {
                 throw new Exception("Отствует идентификатор ТС для созадния убытия.");
             }
 
             CarDeparture carDeparture = base.Get();
-            carDeparture.Car_Id = ((CarDepartureCreateParam)createParam).Car_Id;
+            carDeparture.Car_Id = carDepartureCreateParam.Car_Id;
             return carDeparture;
         }
 

@@ -28,11 +28,11 @@ namespace IS.GTNExpert.BLL.Registration.Tests
         {
             var inspectorate = new Inspectorate { Code = "77", Name = "Гостехнадзор г. Москвы" };
             var inspector = new Inspector { InitialsName = "Иванов И.И.", NumberForActOfCheckup = "12" };
-            var carView = new CarView { CheckupNumberOfAct = "15", GrzSerie = "АВ", GrzNumber = 1234, GrzRegion = 77, CarName = "Трактор", WorkNumber = "808", VIN = "X9F", TransmissionNumber = "К-1" };
+            var carView = new CarView { CheckupNumberOfAct = "15", GrzSerie = "АВ", GrzNumber = 12, GrzRegion = 7, CarName = "Трактор", WorkNumber = "808", VIN = "X9F", TransmissionNumber = "К-1" };
             var owner = new PersonView { Name = "Петров Петр Петрович", FullIdentituDocument = "Паспорт 4500 123456 выдан ОВД Тверского района", Address = "г. Москва, ул. Ленина, д. 1" };
 
             string page = Print(() => CheckupPrintManagerBLL.PrintCheckupOneCarOperationNew("Регистрация", carView, owner, CheckupResultConsts.NoDocuments, null, inspectorate, inspector, true));
-            foreach (string text in new[] { "77/12/000015", "Трактор", "808, X9F", ">НЕТ<", " КПП: К-1", "Петров Петр Петрович", "Паспорт 4500 123456", "выдан ОВД Тверского района", "г. Москва ул. Ленина д. 1", "Регистрация", "Иванов И.И." })
+            foreach (string text in new[] { "77/12/000015", "0012 АВ 07", "Трактор", "808, X9F", ">НЕТ<", " КПП: К-1", "Петров Петр Петрович", "Паспорт 4500 123456", "выдан ОВД Тверского района", "г. Москва ул. Ленина д. 1", "Регистрация", "Иванов И.И." })
             {
                 Assert.Contains(text, page);
             }

@@ -51,9 +51,9 @@ namespace IS.GTNExpert.BLL.Registration.Print.CheckupPrint
                 //транспорт
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "GrzSerie", carView.GrzSerie);
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "GrzNumber",
-                    string.Format("{0:0000}", string.Format("{0}", carView.GrzNumber)));
+                    string.Format("{0:0000}", carView.GrzNumber));
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "GrzRegion",
-                    string.Format("{0:00}", string.Format("{0}", carView.GrzRegion)));
+                    string.Format("{0:00}", carView.GrzRegion));
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "CarNameMark", carView.CarName);
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "CarNameMark2", carView.Mark);
                 PrintHtmlHelper.SetTemplate(oDoc, oApp, "IssueYear", string.Format("{0}", carView.IssueYear));
